@@ -1,0 +1,37 @@
+using Xunit;
+
+namespace VSLauncher.Data.Tests
+{
+    public class ConfigurationTests
+    {
+        [Fact]
+        public void SetterMarksDirtyOnlyWhenValueChanges()
+        {
+            var config = new Configuration("C:\\VS");
+            Assert.False(config.MarkDirty);
+            config.GetAllVersionsOnLaunch = false;
+            config.DefaultInstallPath = "C:\\VS";
+            Assert.False(config.MarkDirty);
+            config.KeepLocalVersionData = true;
+            Assert.True(config.MarkDirty);
+        }
+
+        [Fact]
+        public void LanguageMarksDirtyEvenWhenUnchanged()
+        {
+            var config = new Configuration("C:\\VS", "en");
+            config.Language = "en";
+            Assert.True(config.MarkDirty);
+        }
+
+        [Fact]
+        public void StableOnlyForcesPreReleaseOff()
+        {
+            Assert.False(new Configuration("C:\\VS", "en", false, true, true).UsePreReleaseVersions);
+            var config = new Configuration("C:\\VS", "en", false, false, true);
+            Assert.True(config.UsePreReleaseVersions);
+            config.UseStableOnly = true;
+            Assert.False(config.UsePreReleaseVersions);
+        }
+    }
+}
