@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using System.Runtime.Serialization;
 
 namespace VSLauncher.Data
 {
@@ -17,7 +18,8 @@ namespace VSLauncher.Data
         private bool keepLocalVersionData;
 
         /// <summary>
-        /// Set by any setter that changes a value and cleared only by the constructor.
+        /// Set by any setter that changes a value; cleared by the constructor and once a config is
+        /// loaded.
         /// </summary>
         [JsonIgnore]
         public bool MarkDirty;
@@ -135,6 +137,12 @@ namespace VSLauncher.Data
             // whatever UsePreRelease says.
             usePreRelease = !UseStableOnly & UsePreRelease;
             language = Language;
+            MarkDirty = false;
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
             MarkDirty = false;
         }
     }

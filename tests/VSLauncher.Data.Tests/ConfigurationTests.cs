@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Xunit;
 
 namespace VSLauncher.Data.Tests
@@ -32,6 +33,21 @@ namespace VSLauncher.Data.Tests
             Assert.True(config.UsePreReleaseVersions);
             config.UseStableOnly = true;
             Assert.False(config.UsePreReleaseVersions);
+        }
+
+        [Fact]
+        public void SavedConfigLoadsCleanWithEveryValue()
+        {
+            var saved = new Configuration("/games/vs", "de", true, false, true);
+            saved.KeepLocalVersionData = true;
+            string json = JsonConvert.SerializeObject(saved);
+            Assert.DoesNotContain("MarkDirty", json);
+            var loaded = JsonConvert.DeserializeObject<Configuration>(json);
+            Assert.Equal(json, JsonConvert.SerializeObject(loaded));
+            Assert.Equal("/games/vs", loaded.DefaultInstallPath);
+            Assert.False(loaded.MarkDirty);
+            loaded.UpdateLocalVersions = true;
+            Assert.True(loaded.MarkDirty);
         }
     }
 }
