@@ -106,9 +106,7 @@ namespace VSLauncher.Data
             get => defaultInstallPath;
             set
             {
-                // Throws NullReferenceException when value is null, because Equals is called on
-                // the new value.
-                if (!(value.Equals(defaultInstallPath)))
+                if (value != defaultInstallPath)
                 {
                     defaultInstallPath = value;
                     MarkDirty = true;

@@ -79,7 +79,7 @@ namespace VSLauncher.Data
                 // writes it out for translation.
                 translations.Add(code, code);
                 MarkDirty = true;
-                return code;
+                return String.Format(code, objects);
             }
         }
     }

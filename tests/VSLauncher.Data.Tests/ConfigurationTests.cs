@@ -48,6 +48,8 @@ namespace VSLauncher.Data.Tests
             Assert.False(loaded.MarkDirty);
             loaded.UpdateLocalVersions = true;
             Assert.True(loaded.MarkDirty);
+            string noPath = JsonConvert.SerializeObject(new Configuration(null));
+            Assert.Null(JsonConvert.DeserializeObject<Configuration>(noPath).DefaultInstallPath);
         }
     }
 }

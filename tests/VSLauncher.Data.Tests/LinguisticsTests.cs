@@ -42,11 +42,11 @@ namespace VSLauncher.Data.Tests
         }
 
         [Fact]
-        public void UnknownCodeComesBackAsItselfAndIsSavedForLater()
+        public void UnknownCodeIsFormattedAndSavedForLater()
         {
             Linguistics.LoadTranslation("lang\\de.json");
             Linguistics.MarkDirty = false;
-            Assert.Equal("{0} mods", Linguistics.GetString("{0} mods", 3));
+            Assert.Equal("3 mods", Linguistics.GetString("{0} mods", 3));
             Assert.True(Linguistics.MarkDirty);
             Linguistics.SaveTranslations();
             Linguistics.LoadTranslation("lang\\de.json");
