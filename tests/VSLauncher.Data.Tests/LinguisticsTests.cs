@@ -49,6 +49,7 @@ namespace VSLauncher.Data.Tests
             Assert.Equal("3 mods", Linguistics.GetString("{0} mods", 3));
             Assert.True(Linguistics.MarkDirty);
             Linguistics.SaveTranslations();
+            Assert.Contains("\"{0} mods\"", File.ReadAllText("lang\\de.json"));
             Linguistics.LoadTranslation("lang\\de.json");
             Assert.Equal("3 mods", Linguistics.GetString("{0} mods", 3));
         }
