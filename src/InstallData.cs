@@ -21,7 +21,7 @@ namespace VSLauncher.Data
         /// "C:\VS\data" and "C:\VS\mods".
         /// </summary>
         public static InstallData GetFromVersionData(InstallerData data, string name, string InstallPath, VersionType versionType, bool KeepUpToDate=false) {
-            var InstallData = new InstallData()
+            return new InstallData()
             {
                 installName = name,
                 Version = data.Version,
@@ -31,7 +31,6 @@ namespace VSLauncher.Data
                 InstallType = versionType,
                 KeepUpToDate = KeepUpToDate
             };
-            return InstallData;
         }
 
         public override string ToString()
